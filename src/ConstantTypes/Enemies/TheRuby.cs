@@ -1,0 +1,11 @@
+using Core.Collision;
+
+namespace Core.ConstantTypes.Enemies
+{
+	/// <summary>
+	/// The ruby.
+	/// </summary>
+	public class TheRuby : Enemy
+	{
+	}
+}
