@@ -2,6 +2,7 @@ using System;
 using System.Diagnostics;
 using System.Collections.Generic;
 using UnityEngine;
+using Debug = UnityEngine.Debug;
 using Core;
 using Core.ConstantTypes;
 
@@ -683,6 +684,28 @@ namespace Core
                 return -1;
 
 			return 1;
+        }
+    }
+
+    /// <summary>
+    /// Of the same shape as StartOrderComparer, by UpdateOrder: never 0 for two different entries,
+    /// so BinarySearch finds only the very same entry.
+    /// </summary>
+    internal class UpdateOrderComparer : IComparer<UpdateManager.Entry>
+    {
+        public static readonly UpdateOrderComparer Default = 
+        new UpdateOrderComparer();
+
+        public int Compare(UpdateManager.Entry x, UpdateManager.Entry y)
+        {
+            if (x == y)
+                return 0;
+
+            // Compared, not subtracted: World is int.MinValue.
+            if (x.UpdateOrder < y.UpdateOrder)
+                return -1;
+
+            return 1;
         }
     }
 }

@@ -1,6 +1,7 @@
 using System.Linq;
 using UnityEngine;
 using Core;
+using Core.ConstantTypes;
 
 namespace Core.Collision
 {

@@ -20,6 +20,18 @@ namespace Core.ConstantTypes
 		public float Width;		// The Rectangle's width.
 		public float Height;	// The Rectangle's height.
 
+		public Rectangle()
+		{
+		}
+
+		public Rectangle(float x, float y, float width, float height)
+		{
+			X = x;
+			Y = y;
+			Width = width;
+			Height = height;
+		}
+
 		//Gets/Converts this rectangle's x and y coordinates to a Vector2.
 		public Vector2 Position
 		{

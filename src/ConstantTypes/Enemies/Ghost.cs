@@ -1,5 +1,4 @@
 using UnityEngine;
-using Core.ConstantTypes.Paths;
 
 namespace Core.ConstantTypes.Enemies
 {

@@ -1,0 +1,11 @@
+using UnityEngine;
+
+namespace Core.ConstantTypes
+{
+    /// <summary>
+    /// Base of the tools' tuned-value assets.
+    /// </summary>
+    public class Tool : ScriptableObject
+    {
+    }
+}

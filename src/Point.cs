@@ -1,0 +1,37 @@
+namespace Core
+{
+    /// <summary>
+    /// A pair of whole numbers, such as the index of a collision room.
+    /// </summary>
+    public struct Point
+    {
+        public int X;
+        public int Y;
+
+        public Point(int x, int y)
+        {
+            X = x;
+            Y = y;
+        }
+
+        public static bool operator ==(Point a, Point b)
+        {
+            return a.X == b.X && a.Y == b.Y;
+        }
+
+        public static bool operator !=(Point a, Point b)
+        {
+            return !(a == b);
+        }
+
+        public override bool Equals(object obj)
+        {
+            return obj is Point && this == (Point)obj;
+        }
+
+        public override int GetHashCode()
+        {
+            return X * 31 + Y;
+        }
+    }
+}
