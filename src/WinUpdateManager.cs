@@ -319,7 +319,9 @@ namespace Core
         /// </summary>
         private void OnDestroy()
         {
-            ResetAllTimers();
+            // A duplicate that destroyed itself in Awake leaves the live instance's timers alone.
+            if (instance == this)
+                ResetAllTimers();
         }
 
 		// [[ Core Functions ]]
@@ -376,8 +378,10 @@ namespace Core
                 throw new ArgumentNullException("item", "item is null.");
 
 			// Finds the existing entry by item and layer. If the item was never added on that
-			// layer, the result is null.
+			// layer, the result is null and there is nothing to remove.
 			Entry entry = GetEntry(item, layer);
+			if (entry == null)
+				return;
 
             int index = instance.GetInsertIndex(entry, instance.CurrentRemoveList,
                            StartOrderComparer.Default);
@@ -431,12 +435,12 @@ namespace Core
 			// A negative result is the bitwise complement of the insert position.
 			if (index < 0)
 			{
-                // Moves past neighbours with the same UpdateOrder, so a new item goes after
+                // Moves past neighbours that the comparer ranks equal, so a new item goes after
                 // existing equals. For example, with orders [1,2,2,3], inserting a 2 lands at
                 // index 3.
                 index = ~index;
                 while (index < targetList.Count && 
-                      (targetList[index].Item.UpdateOrder == entry.Item.UpdateOrder))
+                      comparer.Compare(entry, targetList[index]) > 0)
                 {
                     index++;
                 }
@@ -665,7 +669,7 @@ namespace Core
 
     /// <summary>
     /// Never returns 0 for two different entries. Equal StartOrders compare as greater, so
-    /// BinarySearch places a new equal entry after the existing ones and treats only the same
+    /// GetInsertIndex places a new equal entry after the existing ones and treats only the same
     /// reference as already added.
     /// </summary>
     internal class StartOrderComparer : IComparer<UpdateManager.Entry>

@@ -35,6 +35,33 @@ namespace Core.Tests
         }
 
         [Fact]
+        public void ItemsSharingAnUpdateOrderInitializeByStartOrder()
+        {
+            using (var scene = new Scene())
+            {
+                var log = new List<string>();
+                UpdateManager.Add(new Item("late", log, updateOrder: 5, startOrder: 2));
+                UpdateManager.Add(new Item("early", log, updateOrder: 5, startOrder: 1));
+                scene.Frame();
+
+                Assert.Equal(new[] { "Initialize early", "Initialize late" }, log.GetRange(0, 2));
+            }
+        }
+
+        [Fact]
+        public void ASecondUpdateManagerLeavesTheLayerClocksRunning()
+        {
+            using (var scene = new Scene())
+            {
+                scene.FrameAfter(20);
+                long worldTime = UpdateManager.GetLayerTime(UpdateLayer.World);
+
+                scene.Make("Second").AddComponent<UpdateManager>();
+                Assert.True(UpdateManager.GetLayerTime(UpdateLayer.World) >= worldTime);
+            }
+        }
+
+        [Fact]
         public void PausedLayerSkipsItsItemsAndStopsItsClock()
         {
             using (var scene = new Scene())
