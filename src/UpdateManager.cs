@@ -109,8 +109,8 @@ namespace Core
         private bool[] pausedLayers;
 
         /// <summary>
-        /// One stopwatch per layer plus one spare slot, since the array holds 11 while only 10
-        /// layers can be paused.
+        /// One stopwatch per pausable layer plus one for _NumLayers, the clock that no pause
+        /// reaches.
         /// </summary>
         private static Stopwatch[] layerTimers;
 
@@ -132,13 +132,13 @@ namespace Core
 		{
 			if (layerTimers == null)
 			{
-				layerTimers = new Stopwatch[11];
+				layerTimers = new Stopwatch[(int)UpdateLayer._NumLayers + 1];
 				for (int i = 0; i < layerTimers.Length; i++)
 				{
 					layerTimers[i] = Stopwatch.StartNew();
 
 					// Stop all Stopwatch's whose layers are paused!
-					if (instance != null && i < 10 && GetPause((UpdateLayer)i))
+					if (instance != null && i < (int)UpdateLayer._NumLayers && GetPause((UpdateLayer)i))
 						layerTimers[i].Stop();
 				}
 			}
@@ -202,7 +202,7 @@ namespace Core
 		{
 			// Covers all 10 pausable layers, including the one about to be resumed, so that
 			// layer's timer briefly stops and then starts again.
-			for (int i = 0; i < 10; i++)
+			for (int i = 0; i < (int)UpdateLayer._NumLayers; i++)
 			{
 				instance.pausedLayers[i] = true;
 				GetLayerStopwatch((UpdateLayer)i).Stop();
@@ -294,7 +294,7 @@ namespace Core
 			oldItems[1] = new List<Entry>();
 			oldItemIndex = 0;
 
-			pausedLayers = new bool[10];
+			pausedLayers = new bool[(int)UpdateLayer._NumLayers];
         
 			SetupSorting();
 
