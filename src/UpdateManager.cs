@@ -638,8 +638,7 @@ namespace Core
                 while (i < CurrentAddList.Count && CurrentAddList[i].UpdateOrder == 
                        entry.UpdateOrder)
                 {
-					Entry bufItem = CurrentAddList[i];
-                    items.Insert(index, bufItem);
+                    items.Insert(index, CurrentAddList[i]);
                     i++;
                     index++;
                 }

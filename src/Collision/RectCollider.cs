@@ -78,8 +78,8 @@ namespace Core.Collision
         /// </summary>
         void ConvertCollisionTags()
         {
-            CollisionTags = (CollisionTags)0;
-            CollidesWithTags = (CollisionTags)0;
+            CollisionTags = 0;
+            CollidesWithTags = 0;
             if (_collisionGroupTags != null)
             {
                 foreach (CollisionGroups groupTag in _collisionGroupTags)
@@ -292,7 +292,7 @@ namespace Core.Collision
 
         public Vector2 UnityTopLeft
         {
-            get { return (Vector2)transform.position + new Vector2(0, 0); }
+            get { return transform.position; }
         }
 
         public Vector2 UnityTopRight
